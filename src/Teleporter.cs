@@ -35,7 +35,7 @@ public class Teleporter : TileAsset
             return false;
         }
 
-        if (directionsAccessible.Any() && directionsAccessible.Any(d => d == (goingInto - comingFrom))) {
+        if (directionsAccessible.Any() && !directionsAccessible.Any(d => d == (goingInto - comingFrom))) {
             return false;
         }
         
